@@ -476,8 +476,7 @@ namespace NetNIX_Installer
                 using var folderDlg = new FolderBrowserDialog
                 {
                     Description = "Select installation folder",
-                    SelectedPath = _installPath,
-                    UseDescriptionForTitle = true
+                    SelectedPath = _installPath
                 };
                 if (folderDlg.ShowDialog() == DialogResult.OK)
                     txtPath.Text = folderDlg.SelectedPath;
@@ -805,10 +804,10 @@ namespace NetNIX_Installer
                 await Task.Delay(300, _cts.Token);
 
                 var zipBytes = Properties.Resources.Release1;
-                // Fixed temp file name. WriteAllBytesAsync replaces any file left there by an
-                // earlier run.
+                // Fixed temp file name. WriteAllBytes replaces any file left there by an earlier
+                // run.
                 var tempZip = Path.Combine(Path.GetTempPath(), "netnix_release1.zip");
-                await File.WriteAllBytesAsync(tempZip, zipBytes, _cts.Token);
+                File.WriteAllBytes(tempZip, zipBytes);
 
                 // Integer division rounds down. For example, 1,500,000 bytes logs as 1464 KB.
                 Log($"  Archive size : {zipBytes.Length / 1024} KB");
