@@ -321,8 +321,8 @@ namespace NetNIX_Installer
             chkPanel.Controls.Add(_chkGpl);
             chkPanel.Controls.Add(chkBorder);
 
-            p.Controls.Add(chkPanel);
             p.Controls.Add(rtb);
+            p.Controls.Add(chkPanel);
             p.Controls.Add(header);
         }
 
@@ -359,8 +359,8 @@ namespace NetNIX_Installer
             chkPanel.Controls.Add(_chkEula);
             chkPanel.Controls.Add(chkBorder);
 
-            p.Controls.Add(chkPanel);
             p.Controls.Add(rtb);
+            p.Controls.Add(chkPanel);
             p.Controls.Add(header);
         }
 

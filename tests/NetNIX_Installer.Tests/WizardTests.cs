@@ -37,15 +37,21 @@ namespace NetNIX_Installer.Tests
         {
             var next = Find<Button>("Next");
             next.PerformClick();
-            Assert.True(Find<RichTextBox>("GNU GENERAL PUBLIC LICENSE").Visible);
+            var gpl = Find<RichTextBox>("GNU GENERAL PUBLIC LICENSE");
+            var gplBox = Find<CheckBox>("GNU General Public License v3");
+            Assert.True(gpl.Visible);
+            Assert.True(gpl.Bottom <= gplBox.Parent.Top, "the box panel hides the licence's end");
             Assert.False(next.Enabled);
-            Find<CheckBox>("GNU General Public License v3").Checked = true;
+            gplBox.Checked = true;
             Assert.True(next.Enabled);
 
             next.PerformClick();
-            Assert.True(Find<RichTextBox>("END-USER LICENCE AGREEMENT").Visible);
+            var eula = Find<RichTextBox>("END-USER LICENCE AGREEMENT");
+            var eulaBox = Find<CheckBox>("provided with no warranty");
+            Assert.True(eula.Visible);
+            Assert.True(eula.Bottom <= eulaBox.Parent.Top, "the box panel hides the EULA's end");
             Assert.False(next.Enabled);
-            Find<CheckBox>("provided with no warranty").Checked = true;
+            eulaBox.Checked = true;
             Assert.True(next.Enabled);
             Assert.DoesNotContain(All(_form).OfType<RichTextBox>(), box => box.Text.Contains("not found"));
         }
