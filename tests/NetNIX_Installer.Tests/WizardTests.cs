@@ -36,23 +36,8 @@ namespace NetNIX_Installer.Tests
         public void LicencePagesShowTheirTextsAndGateNextOnTheirBoxes()
         {
             var next = Find<Button>("Next");
-            next.PerformClick();
-            var gpl = Find<RichTextBox>("GNU GENERAL PUBLIC LICENSE");
-            var gplBox = Find<CheckBox>("GNU General Public License v3");
-            Assert.True(gpl.Visible);
-            Assert.True(gpl.Bottom <= gplBox.Parent.Top, "the box panel hides the licence's end");
-            Assert.False(next.Enabled);
-            gplBox.Checked = true;
-            Assert.True(next.Enabled);
-
-            next.PerformClick();
-            var eula = Find<RichTextBox>("END-USER LICENCE AGREEMENT");
-            var eulaBox = Find<CheckBox>("provided with no warranty");
-            Assert.True(eula.Visible);
-            Assert.True(eula.Bottom <= eulaBox.Parent.Top, "the box panel hides the EULA's end");
-            Assert.False(next.Enabled);
-            eulaBox.Checked = true;
-            Assert.True(next.Enabled);
+            LicencePageShowsItsTextAndGatesNext(next, "GNU GENERAL PUBLIC LICENSE", "GNU General Public License v3");
+            LicencePageShowsItsTextAndGatesNext(next, "END-USER LICENCE AGREEMENT", "provided with no warranty");
             Assert.DoesNotContain(All(_form).OfType<RichTextBox>(), box => box.Text.Contains("not found"));
         }
 
@@ -143,6 +128,19 @@ namespace NetNIX_Installer.Tests
             Assert.True(PumpUntil(() => log.Text.Contains("[ABORTED]")));
             // A full install takes about two seconds, and Finish would rename the Next button.
             Assert.False(PumpUntil(() => next.Text == "Finish", seconds: 3));
+        }
+
+        /// <summary>Next leads to a page whose text ends above its box, and the box gates Next.</summary>
+        private void LicencePageShowsItsTextAndGatesNext(Button next, string text, string boxText)
+        {
+            next.PerformClick();
+            var licence = Find<RichTextBox>(text);
+            var box = Find<CheckBox>(boxText);
+            Assert.True(licence.Visible);
+            Assert.True(licence.Bottom <= box.Parent.Top, "the box panel hides the end of " + text);
+            Assert.False(next.Enabled);
+            box.Checked = true;
+            Assert.True(next.Enabled);
         }
 
         /// <summary>From the welcome page through both licences to Install, with the given options.</summary>
