@@ -70,7 +70,7 @@ namespace NetNIX_Installer
         private System.ComponentModel.IContainer? components;
 
         // ??????? DPI scale factor ???????
-        private readonly float _dpi;
+        private readonly float _dpiScale;
 
         public Form1()
         {
@@ -78,7 +78,7 @@ namespace NetNIX_Installer
             using var g = CreateGraphics();
             // Must be set before any Build method runs, because they all size controls through D.
             // At 96 DPI this is 1.0, and at 144 DPI it is 1.5.
-            _dpi = g.DpiX / 96f;
+            _dpiScale = g.DpiX / 96f;
 
             BackColor  = BgDark;
             ForeColor  = AccentGreen;
@@ -101,7 +101,7 @@ namespace NetNIX_Installer
         }
 
         /// <summary>Scale an integer pixel value by the current DPI factor.</summary>
-        private int D(int v) => (int)(v * _dpi);
+        private int D(int v) => (int)(v * _dpiScale);
 
         // ?? Bottom button bar ????????????????????????????????????????????????
 
