@@ -438,7 +438,7 @@ namespace NetNIX_Installer
             var p = MakePage(4);
             var header = MakeHeader("configure --prefix=<path>");
 
-            var pathPanel = new Panel { Dock = DockStyle.Top, Height = D(50), BackColor = Color.Transparent };
+            var pathSpacer = new Panel { Dock = DockStyle.Top, Height = D(50), BackColor = Color.Transparent };
             var lblPath = new Label
             {
                 Text = "  Installation directory:", Font = _fBody, ForeColor = AccentAmber,
@@ -482,7 +482,7 @@ namespace NetNIX_Installer
                     txtPath.Text = folderDlg.SelectedPath;
             };
 
-            var chkPanel = new Panel { Dock = DockStyle.Top, Height = D(24),
+            var chkSpacer = new Panel { Dock = DockStyle.Top, Height = D(24),
                                        BackColor = Color.Transparent };
             var chkShortcut = new CheckBox
             {
@@ -516,10 +516,10 @@ namespace NetNIX_Installer
             p.Controls.Add(spacer);
             p.Controls.Add(chkStartMenu);
             p.Controls.Add(chkShortcut);
-            p.Controls.Add(chkPanel);
+            p.Controls.Add(chkSpacer);
             p.Controls.Add(txtPanel);
             p.Controls.Add(lblPath);
-            p.Controls.Add(pathPanel);
+            p.Controls.Add(pathSpacer);
             p.Controls.Add(header);
         }
 
