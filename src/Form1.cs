@@ -483,7 +483,7 @@ namespace NetNIX_Installer
             };
 
             var chkSpacer = new Panel { Dock = DockStyle.Top, Height = D(24),
-                                       BackColor = Color.Transparent };
+                                         BackColor = Color.Transparent };
             var chkShortcut = new CheckBox
             {
                 Text = "  Create desktop shortcut", Font = _fBody, ForeColor = TextPrimary,
